@@ -27,7 +27,7 @@ namespace GeneXus.Application {
       public string Theme;
       public Dictionary<string, GxLocation> Locations { get; } = new();
       public void SetDefaultTheme(string theme) => Theme = theme;
-      public void SetSubmitInitialConfig(IGxContext context) { foreach (var l in context.Locations) Locations[l.Key] = l.Value; }
+      public void SetSubmitInitialConfig(IGxContext context) { foreach (var location in context.Locations) Locations[location.Key] = location.Value; }
       public void CloseConnections() { }
    }
 }
