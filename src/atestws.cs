@@ -11,14 +11,12 @@ namespace GeneXus.Programs {
       public static int Main( string[] args )
       {
          System.Collections.ArrayList al ;
-         string arg;
          int result ;
          try
          {
             al = new System.Collections.ArrayList() ;
-            foreach (string par in args)
+            foreach (string arg in args)
             {
-               arg = par ;
                // Options of the form \config:path set the configuration file; Substring(8) skips
                // that 8-character prefix, and all other arguments are kept.
                if ( arg.StartsWith("\\config:") )
